@@ -28,7 +28,7 @@ namespace WifiScanner
             _basicHttpBinding.UseDefaultWebProxy = true;
 
             // Each call returns a new client, which the caller must close.
-            return new WifiSoapClient(_basicHttpBinding, new EndpointAddress("https://www.isp.example/ws/wifiProv/"));
+            return new WifiSoapClient(_basicHttpBinding, new EndpointAddress(Environment.GetEnvironmentVariable("WIFIPROV_ADDRESS") ?? "https://www.isp.example/ws/wifiProv/"));
         }
     }
 }

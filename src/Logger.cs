@@ -38,6 +38,9 @@ namespace WifiScanner
 
         public void AddLine(String message)
         {
+            logQueue.Enqueue(new Log(message));
+            FlushLog();
+            LastFlushed = DateTime.Now;
         }
 
         private void FlushLog()

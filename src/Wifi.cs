@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System;
+using NativeWifi;
 
 namespace WifiScanner 
 {

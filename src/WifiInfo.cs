@@ -1,3 +1,5 @@
+using NativeWifi;
+
 namespace WifiScanner
 {
     /// <summary>
