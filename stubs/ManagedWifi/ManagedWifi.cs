@@ -136,10 +136,11 @@ namespace NativeWifi
 
             public Wlan.WlanAvailableNetwork[] GetAvailableNetworkList(Wlan.WlanGetAvailableNetworkFlags flags)
             {
+                string name = connected();
                 return items("network").Select(f => new Wlan.WlanAvailableNetwork
                 {
                     dot11Ssid = ssid(f[1]),
-                    flags = f[1] == connected() ? Wlan.WlanAvailableNetworkFlags.Connected : 0,
+                    flags = f[1] == name ? Wlan.WlanAvailableNetworkFlags.Connected : 0,
                     wlanSignalQuality = uint.Parse(f[2]),
                     dot11BssType = (Wlan.Dot11BssType)Enum.Parse(typeof(Wlan.Dot11BssType), f[3], true)
                 }).ToArray();
