@@ -83,23 +83,23 @@ namespace WifiScanner
             _wifi.Scan();
             _networks = _wifi.GetWifiInfo(removeDuplicates.Checked).ToList();
             foreach (WifiInfo n in _networks)
-                list.Items.Add(new ListViewItem(new[] { n.bssentry, n.mac, n.channel.ToString(), n.frequency.ToString(), n.strength.ToString(),
-                    n.linqQuality.ToString(), n.signalQuality.ToString(), n.wifitype.ToString(), n.isConnected.ToString() }));
+                list.Items.Add(new ListViewItem(new[] { n.ssid, n.mac, n.channel.ToString(), n.frequency.ToString(), n.strength.ToString(),
+                    n.linkQuality.ToString(), n.signalQuality.ToString(), n.wifitype.ToString(), n.isConnected.ToString() }));
 
             WifiInfo connected = _wifi.GetConnectedNetwork();
             report(String.Format("Found {0} networks; ", _networks.Count) +
-                (connected == null ? "not connected" : String.Format("connected to {0} ({1})", connected.bssentry, connected.mac)));
+                (connected == null ? "not connected" : String.Format("connected to {0} ({1})", connected.ssid, connected.mac)));
         }
 
         void send()
         {
             WifiProvService.WifiInfo[] infos = _networks.Select(n => new WifiProvService.WifiInfo
             {
-                ssid = n.bssentry,
+                ssid = n.ssid,
                 channel = n.channel,
                 frequency = (int)n.frequency,
                 isConnected = n.isConnected,
-                linkQuality = (int)n.linqQuality,
+                linkQuality = (int)n.linkQuality,
                 mac = n.mac,
                 signalQuality = (int)n.signalQuality,
                 strength = n.strength

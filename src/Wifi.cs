@@ -86,10 +86,10 @@ namespace WifiScanner
                     where (getStringForSSID(b.wlanIface.CurrentConnection.wlanAssociationAttributes.dot11Ssid) == getStringForSSID(b.bssentry.dot11Ssid))
                     select new WifiInfo()
                     {
-                        bssentry = getStringForSSID(b.bssentry.dot11Ssid),
+                        ssid = getStringForSSID(b.bssentry.dot11Ssid),
                         channel = getChannelFromFrequency(b.bssentry.chCenterFrequency),
                         frequency = b.bssentry.chCenterFrequency,
-                        linqQuality = b.bssentry.linkQuality,
+                        linkQuality = b.bssentry.linkQuality,
                         strength = b.bssentry.rssi,
                         signalQuality = b.wlanIface.CurrentConnection.wlanAssociationAttributes.wlanSignalQuality,
                         wifitype = b.wlanIface.CurrentConnection.wlanAssociationAttributes.dot11BssType,
@@ -178,10 +178,10 @@ namespace WifiScanner
             select new WifiInfo()
             {
                 isConnected = (n.network.flags & Wlan.WlanAvailableNetworkFlags.Connected) == Wlan.WlanAvailableNetworkFlags.Connected,
-                bssentry = getStringForSSID(n.b.bssentry.dot11Ssid),
+                ssid = getStringForSSID(n.b.bssentry.dot11Ssid),
                 channel = getChannelFromFrequency(n.b.bssentry.chCenterFrequency),
                 frequency = n.b.bssentry.chCenterFrequency,
-                linqQuality = n.b.bssentry.linkQuality,
+                linkQuality = n.b.bssentry.linkQuality,
                 strength = n.b.bssentry.rssi,
                 signalQuality = n.network.wlanSignalQuality,
                 wifitype = n.network.dot11BssType,

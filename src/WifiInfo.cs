@@ -19,11 +19,11 @@ namespace WifiScanner
         }
 
 
-        string _bssentry;
-        public string bssentry
+        string _ssid;
+        public string ssid
         {
-            get { return _bssentry; }
-            internal set { _bssentry = value; }
+            get { return _ssid; }
+            internal set { _ssid = value; }
         }
 
         int _channel;
@@ -44,11 +44,11 @@ namespace WifiScanner
         /// <summary>
         /// This holds the link quality copied from the BSS entry.
         /// </summary>
-        uint _linqQuality;
-        public uint linqQuality
+        uint _linkQuality;
+        public uint linkQuality
         {
-            get { return _linqQuality; }
-            internal set { _linqQuality = value; }
+            get { return _linkQuality; }
+            internal set { _linkQuality = value; }
         }
 
         int _strength;

@@ -37,7 +37,7 @@ namespace WifiScanner.Tests
             Assert.Equal(new[] { "00:1a:2b:3c:4d:5e", "00:1a:2b:3c:4d:5f" }, list.Select(w => w.mac));
             Assert.Equal(new[] { 6, -1 }, list.Select(w => w.channel));
             Assert.All(list, w => Assert.True(w.isConnected));
-            Assert.Equal(new uint[] { 78, 50 }, list.Select(w => w.linqQuality));
+            Assert.Equal(new uint[] { 78, 50 }, list.Select(w => w.linkQuality));
         }
 
         [Fact]
@@ -47,7 +47,7 @@ namespace WifiScanner.Tests
                 "bss|Cafe|00:00:00:00:00:02|2412000|-70|30", "network||40|infrastructure");
 
             WifiInfo hidden = new Wifi().GetWifiInfo(true).Single();
-            Assert.Equal("", hidden.bssentry);
+            Assert.Equal("", hidden.ssid);
             Assert.Equal(1, hidden.channel);
             Assert.False(hidden.isConnected);
         }
@@ -58,7 +58,7 @@ namespace WifiScanner.Tests
             Radio.Set("radio|on|on", "connected|HomeNet", "bss|Cafe|00:00:00:00:00:02|2412000|-70|30",
                 "bss|HomeNet|00:1A:2B:3C:4D:5E|2437000|-48|78", "network|HomeNet|81|infrastructure");
             WifiInfo connected = new Wifi().GetConnectedNetwork();
-            Assert.Equal("HomeNet", connected.bssentry);
+            Assert.Equal("HomeNet", connected.ssid);
             Assert.Equal("00:1a:2b:3c:4d:5e", connected.mac);
             Assert.Equal(81u, connected.signalQuality);
 
