@@ -82,18 +82,17 @@ namespace WifiScanner
                 var wifis =
                     from wlanIface in client.Interfaces
                     from bssentry in wlanIface.GetNetworkBssList()
-                    let b = new { wlanIface, bssentry }
-                    where (getStringForSSID(b.wlanIface.CurrentConnection.wlanAssociationAttributes.dot11Ssid) == getStringForSSID(b.bssentry.dot11Ssid))
+                    where (getStringForSSID(wlanIface.CurrentConnection.wlanAssociationAttributes.dot11Ssid) == getStringForSSID(bssentry.dot11Ssid))
                     select new WifiInfo()
                     {
-                        ssid = getStringForSSID(b.bssentry.dot11Ssid),
-                        channel = getChannelFromFrequency(b.bssentry.chCenterFrequency),
-                        frequency = b.bssentry.chCenterFrequency,
-                        linkQuality = b.bssentry.linkQuality,
-                        strength = b.bssentry.rssi,
-                        signalQuality = b.wlanIface.CurrentConnection.wlanAssociationAttributes.wlanSignalQuality,
-                        wifitype = b.wlanIface.CurrentConnection.wlanAssociationAttributes.dot11BssType,
-                        mac = getMacFromByteArray(b.bssentry.dot11Bssid)
+                        ssid = getStringForSSID(bssentry.dot11Ssid),
+                        channel = getChannelFromFrequency(bssentry.chCenterFrequency),
+                        frequency = bssentry.chCenterFrequency,
+                        linkQuality = bssentry.linkQuality,
+                        strength = bssentry.rssi,
+                        signalQuality = wlanIface.CurrentConnection.wlanAssociationAttributes.wlanSignalQuality,
+                        wifitype = wlanIface.CurrentConnection.wlanAssociationAttributes.dot11BssType,
+                        mac = getMacFromByteArray(bssentry.dot11Bssid)
                     };
 
                 // First throws when nothing matches. The catch turns that, or any interface error,
@@ -171,21 +170,19 @@ namespace WifiScanner
             var wifis =
             from wlanIface in _wc.Interfaces
             from bssentry in wlanIface.GetNetworkBssList()
-            let b = new { wlanIface, bssentry }
-            from network in b.wlanIface.GetAvailableNetworkList(Wlan.WlanGetAvailableNetworkFlags.IncludeAllAdhocProfiles)
-            let n = new { b, network }
-            where (getStringForSSID(n.network.dot11Ssid)  == getStringForSSID(n.b.bssentry.dot11Ssid))  
+            from network in wlanIface.GetAvailableNetworkList(Wlan.WlanGetAvailableNetworkFlags.IncludeAllAdhocProfiles)
+            where (getStringForSSID(network.dot11Ssid)  == getStringForSSID(bssentry.dot11Ssid))  
             select new WifiInfo()
             {
-                isConnected = (n.network.flags & Wlan.WlanAvailableNetworkFlags.Connected) == Wlan.WlanAvailableNetworkFlags.Connected,
-                ssid = getStringForSSID(n.b.bssentry.dot11Ssid),
-                channel = getChannelFromFrequency(n.b.bssentry.chCenterFrequency),
-                frequency = n.b.bssentry.chCenterFrequency,
-                linkQuality = n.b.bssentry.linkQuality,
-                strength = n.b.bssentry.rssi,
-                signalQuality = n.network.wlanSignalQuality,
-                wifitype = n.network.dot11BssType,
-                mac = getMacFromByteArray(n.b.bssentry.dot11Bssid)
+                isConnected = (network.flags & Wlan.WlanAvailableNetworkFlags.Connected) == Wlan.WlanAvailableNetworkFlags.Connected,
+                ssid = getStringForSSID(bssentry.dot11Ssid),
+                channel = getChannelFromFrequency(bssentry.chCenterFrequency),
+                frequency = bssentry.chCenterFrequency,
+                linkQuality = bssentry.linkQuality,
+                strength = bssentry.rssi,
+                signalQuality = network.wlanSignalQuality,
+                wifitype = network.dot11BssType,
+                mac = getMacFromByteArray(bssentry.dot11Bssid)
             };
             
             // Duplicates are removed by MAC address, and Distinct keeps the first occurrence.
